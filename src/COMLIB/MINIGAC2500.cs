@@ -15,11 +15,11 @@ namespace COMLIB
         }
 
         /// <summary>
-        /// Idle is 0 and is therefore the default value.
+        /// Free is 0 and is therefore the default value.
         /// </summary>
         public enum IpcFileState
         {
-            Idle,
+            Free,
             Busy,
             Error,
             Complete
@@ -62,7 +62,7 @@ namespace COMLIB
         /// </summary>
         public enum ErrorCode
         {
-            SYSTEM_OK = 0, //!< no error
+            ERROR_CODE_NONE = 0, //!< no error
 
             INFO_MIN_TEMPERATURE = 10, //!< Informational Notice: Cell boards temperature sensor reads too cold (less than 40 deg F).
             INFO_MAX_TEMPERATURE = 12, //!< Informational Notice: Cell boards temperature sensor reads too hot (greater than 180 deg F).
@@ -96,38 +96,6 @@ namespace COMLIB
             HALT_ACK = 255 //!< Halt Notice: User acknowledged Halt, configuration and other System Notices; system rebooting.
         }
 
-        public struct AccelData
-        {
-            public Int16 X;
-            public Int16 Y;
-            public Int16 Z;
-        }
-
-        public struct AccelPosXYZ
-        {
-            public Int16 X;
-            public Int16 Y;
-            public Int16 Z;
-            public double PosXYZ;
-        }
-
-        public struct LoadCellData
-        {
-            public UInt16 LoadCellOut;
-            public UInt16 LoadCellIn;
-        }
-
-        /// <summary>
-        /// In a default instance every flag is false, meaning no button is pressed.
-        /// </summary>
-        public struct SwitchStatus
-        {
-            public Boolean HomePressed;
-            public Boolean UpPressed;
-            public Boolean EnterPressed;
-            public Boolean DownPressed;
-        }
-
         /// <summary>
         /// NoCommunications is 0, so any zero-initialized BluetoothStatus reports this state.
         /// </summary>
@@ -144,81 +112,6 @@ namespace COMLIB
             Advertising,
             Connected,
             Disconnected
-        }
-
-        /// <summary>
-        /// Copying this struct copies only the array reference, so both copies share one
-        /// ConnectedDeviceAddress array. In a default instance the array is null.
-        /// </summary>
-        public struct BluetoothStatus
-        {
-            public BluetoothState State;
-            public Byte RSSI;
-            public Byte[] ConnectedDeviceAddress;
-        }
-
-        public struct MaxProducts
-        {
-            public UInt32 maxProductsPerLang;
-            public UInt32 maxLanguages;
-        }
-
-        public struct Indexes
-        {
-            /// <summary>
-            /// Both indexes are bytes, so each ranges from 0 to 255.
-            /// </summary>
-            public Byte prdIndx;
-            public Byte lngIndx;
-        }
-
-        public struct ProductFileData
-        {
-            public string name;
-            public string issue;
-            public string data;
-            public string calibrationType;
-        }
-
-        // ********** Measurement Result Structures **********
-        public struct GammaMeasurement
-        {
-            public Complex RawGamma; //!< Raw Gamma Value
-            public Complex CalibratedGamma; //!< Calibrated Gamma Value
-            public Complex ApparentPermittivity; //!< Apparent Permittivity
-        }
-
-        /// <summary>
-        /// A default instance holds zero in every field, with 0+0i for the complex values, so an
-        /// unfilled result looks the same as all-zero readings.
-        /// </summary>
-        public struct MeasuredResults
-        {
-            //********** Gamma Measurements **********
-            public Complex RawGamma; //!< Raw Gamma Value
-            public Complex CalibratedGamma; //!< Calibrated Gamma Value
-            public Complex ApparentPermittivity; //!< Apparent Permittivity
-
-            //********** Dielectric **********
-            public double MachineCorrectedPermittivity; //!< Permittivity after correction factor
-            public double DielectricCorrectedPermittivity; //!< Permittivity after dielectric correction
-            public double DensityCorrectedPermittivity; //!< Permittivity after density correction
-
-            //********** Accelerometer Data **********
-            public Int16 AccelX;
-            public Int16 AccelY;
-            public Int16 AccelZ;
-            public float TiltAnge; //!< Tilt angle
-
-            //********** Load Cell Data **********
-            public float MassEstimate; //!< Mass Estimate
-
-            //********** Temperature Sensors **********
-            public float CellTemperature; //!< Cell board temperature sensor value
-            public float UnitTemperature; //!< Console board temperature sensor value
-
-            public float Moisture; //!< Calculated Moisture value, units are Wet Basis percent expressed as 432.1
-            public float TestWeight; //!< Calculated Test Weight value, units of lbs/bushel expressed as 50.123
         }
     }
 }

@@ -651,10 +651,17 @@ namespace miniGAC2500_PCT
         }
 
         /// <summary>
-        /// This is also wired to Enter, so it runs each time focus enters the Product Data page.
+        /// This is also wired to Enter, so it runs each time focus enters the Product Data page;
+        /// the installed languages are listed the first time only, so that a position keeps
+        /// naming its language.
         /// </summary>
         private void tabDiagnosticsProductData_Selected(object sender, EventArgs e)
         {
+            if (comboBoxDiagnosticsProductData_InstalledLanguages.Items.Count > 0)
+            {
+                return;
+            }
+
             // Update the list of installed languages..
             for (uint i=0; i < miniGAC.LanguageList.Length; i++)
             {
@@ -756,9 +763,10 @@ namespace miniGAC2500_PCT
 
                 // Get product file content
                 int languageIndex = comboBoxDiagnosticsProductData_InstalledLanguages.SelectedIndex;
-                int productIndex = comboBoxDiagnosticsProductData_ProductIndexes.SelectedIndex;
-                // The indexes are narrowed to byte with an unchecked cast. With nothing selected,
-                // SelectedIndex is -1 and the cast passes 255.
+                // The product entry starts with its slot number, as empty slots are not listed.
+                int productIndex = int.Parse(comboBoxDiagnosticsProductData_ProductIndexes.Text.Split(':')[0]);
+                // The indexes are narrowed to byte with an unchecked cast. With no language
+                // selected, SelectedIndex is -1 and the cast passes 255.
                 textBoxDiagnosticsProductData_ProductDataView.Text = miniGAC.GetProductFile((byte)languageIndex, (byte)productIndex);
 
                 // Reset the UI context for a new product...

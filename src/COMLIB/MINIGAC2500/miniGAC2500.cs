@@ -62,18 +62,54 @@ namespace COMLIB.MINIGAC2500
     [DebuggerDisplay("prdIndx: {indx}, Name: {name}")]
     public struct ProductNode
     {
-        public byte index;
+        public int languageIndex;
+        public int productIndex;
         public string name;
+        public string issueDate;
         public double meanMoistureBias;
         public double meanTestWeightBias;
+
+        /// <summary>
+        /// The node of an empty slot: indexes -1, name and issue date NAME_EMPTY. The flag only
+        /// tells this constructor from the default one.
+        /// </summary>
+        public ProductNode(bool empty)
+            : this(-1, -1, MiniGAC2500.NAME_EMPTY, MiniGAC2500.NAME_EMPTY)
+        {
+        }
+
+        public ProductNode(int languageIndex, int productIndex, string name, string issueDate)
+        {
+            this.languageIndex = languageIndex;
+            this.productIndex = productIndex;
+            this.name = name;
+            this.issueDate = issueDate;
+            meanMoistureBias = 0;
+            meanTestWeightBias = 0;
+        }
     }
 
     [DebuggerDisplay("lngIndx: {indx}, Name: {name}, NumProducts: {numProducts}")]
     public struct LanguageNode
     {
-        public byte index;
+        public int languageIndex;
         public string name;
         public byte numProducts;
+
+        /// <summary>
+        /// The node of an empty language slot: index -1 and name NAME_EMPTY.
+        /// </summary>
+        public LanguageNode(bool empty)
+            : this(-1, MiniGAC2500.NAME_EMPTY)
+        {
+        }
+
+        public LanguageNode(int languageIndex, string name)
+        {
+            this.languageIndex = languageIndex;
+            this.name = name;
+            numProducts = 0;
+        }
     }
 
     [DebuggerDisplay("{data}")]
@@ -148,6 +184,10 @@ namespace COMLIB.MINIGAC2500
         /// </summary>
         public const int VENDOR_ID = 0x0894;
         public const int PRODUCT_ID = 0x8002;
+        /// <summary>
+        /// Name and issue date of an empty product slot, and name of an empty language slot.
+        /// </summary>
+        public const string NAME_EMPTY = "<empty>";
         /// <summary>
         /// Command sent in the first byte of every report to send to device.
         /// </summary>
