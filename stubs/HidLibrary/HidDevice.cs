@@ -2,6 +2,8 @@
 // Only the members COMLIB calls are here; a device with an instrument behind it talks to the
 // simulated instrument, any other answers nothing.
 using System;
+using System.Collections.Generic;
+using System.Threading;
 
 namespace HidLibrary
 {
@@ -30,14 +32,13 @@ namespace HidLibrary
     }
 
     /// <summary>
-    /// A handle on one enumerated device. The reply to the last write waits here for the next read;
-    /// a write that gets no reply clears it.
+    /// A handle on one enumerated device. The reply to a thread's last write waits here for that
+    /// thread's next read; a write that gets no reply clears it.
     /// </summary>
     public class HidDevice : IHidDevice
     {
         private readonly SimulatedInstrument instrument;
-        private readonly object replyLock = new object();
-        private HidReport reply;
+        private readonly Dictionary<int, HidReport> replies = new Dictionary<int, HidReport>();
 
         internal HidDevice(HidDeviceAttributes attributes, SimulatedInstrument instrument)
         {
@@ -75,19 +76,21 @@ namespace HidLibrary
             {
                 return false;
             }
-            lock (replyLock)
+            HidReport reply = (instrument == null) ? null : instrument.Receive(report);
+            lock (replies)
             {
-                reply = (instrument == null) ? null : instrument.Receive(report);
+                replies[Thread.CurrentThread.ManagedThreadId] = reply;
             }
             return true;
         }
 
         public HidReport ReadReport(int timeout)
         {
-            lock (replyLock)
+            lock (replies)
             {
-                HidReport taken = reply;
-                reply = null;
+                HidReport taken;
+                replies.TryGetValue(Thread.CurrentThread.ManagedThreadId, out taken);
+                replies.Remove(Thread.CurrentThread.ManagedThreadId);
                 if (taken == null)
                 {
                     taken = CreateReport();
@@ -109,7 +112,7 @@ namespace HidLibrary
         /// <summary>
         /// Lists a device of other IDs, then the simulated instrument while it is plugged in.
         /// </summary>
-        public static System.Collections.Generic.IEnumerable<HidDevice> Enumerate()
+        public static IEnumerable<HidDevice> Enumerate()
         {
             yield return new HidDevice(new HidDeviceAttributes(0x046D, 0xC077), null);
             SimulatedInstrument instrument = SimulatedInstrument.Instance;
