@@ -47,6 +47,9 @@ namespace miniGAC2500_PCT
             }
             catch (Exception ex)
             {
+                // Without the product file, Save would send the bias lines alone, which SendFile
+                // takes for a user file ('U').
+                buttonSave.Enabled = false;
                 HandleException(ex);
             }
         }
