@@ -410,7 +410,7 @@ namespace miniGAC2500_PCT
             // openFileDialog_Product
             // 
             this.openFileDialog_Product.FileName = "Product.CAL";
-            this.openFileDialog_Product.InitialDirectory = "System.IO.Path.GetDirectoryName(Application.ExecutablePath);";
+            this.openFileDialog_Product.InitialDirectory = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             this.openFileDialog_Product.RestoreDirectory = true;
             // 
             // MiniGacControlForm
@@ -512,11 +512,16 @@ namespace miniGAC2500_PCT
                                 statusLabel.Text = "Ready";
                                 connectionLabel.BackColor = Color.LimeGreen;
 
-                                RefreshLanguageList();
-                                RefreshProductViewTree(true, 0, 0);
-
-                                // Re-enable User Interface activity
-                                EnableMouseClicks();
+                                try
+                                {
+                                    RefreshLanguageList();
+                                    RefreshProductViewTree(true, 0, 0);
+                                }
+                                finally
+                                {
+                                    // Re-enable User Interface activity
+                                    EnableMouseClicks();
+                                }
 
                             };
                         }
@@ -576,9 +581,13 @@ namespace miniGAC2500_PCT
             if (t != null)
             {
                 // The thread is stopped and joined before the device is closed so the loop cannot
-                // touch a closed device.
+                // touch a closed device. Messages are pumped while waiting, so that an Invoke from
+                // miniGAC_Removed can finish.
                 runBackgoundProcess = false;
-                t.Join();
+                while (!t.Join(10))
+                {
+                    Application.DoEvents();
+                }
                 t = null;
             }
 
@@ -1277,7 +1286,7 @@ namespace miniGAC2500_PCT
         {
             try
             {
-                int selectedLanguageIndex = comboBoxInstalledLanguages.SelectedIndex;
+                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
                 if ((selectedLanguageIndex >= 0) && (selectedLanguageIndex <= miniGAC.MaxNumberLanguagesAndProductsSupported.maxLanguages))
                 {
                     int selectedProductIndex = comboBoxProductIndexes.SelectedIndex;
@@ -1324,7 +1333,9 @@ namespace miniGAC2500_PCT
                 buttonDeleteProduct.Enabled = false;
                 Application.DoEvents();
 
-                int selectedLanguageIndex = comboBoxInstalledLanguages.SelectedIndex;
+                // The entry starts with its language number, as languages without a description
+                // are not listed.
+                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
                 String value;
                 uint maxIndex = 0;
                 bool maxIndexWithValue = false;
@@ -1433,8 +1444,10 @@ namespace miniGAC2500_PCT
             // closes.
             if (miniGAC != null)
             {
-                MiniGacDiagnosticsForm diagForm = new MiniGacDiagnosticsForm(miniGAC);
-                diagForm.ShowDialog();
+                using (MiniGacDiagnosticsForm diagForm = new MiniGacDiagnosticsForm(miniGAC))
+                {
+                    diagForm.ShowDialog();
+                }
             }
             else
             {
@@ -1468,7 +1481,7 @@ namespace miniGAC2500_PCT
         {
             try
             {
-                int selectedLanguageIndex = comboBoxInstalledLanguages.SelectedIndex;
+                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
                 int selectedProductIndex = comboBoxProductIndexes.SelectedIndex;
 
                 deleteProduct(selectedLanguageIndex, selectedProductIndex);
@@ -1494,8 +1507,10 @@ namespace miniGAC2500_PCT
                 int selectedLanguageIndex = index.Item1;
                 int selectedProductIndex = index.Item2;
 
-                UserBiasForm editBiasFrame = new UserBiasForm(miniGAC, selectedLanguageIndex, selectedProductIndex);
-                editBiasFrame.ShowDialog();
+                using (UserBiasForm editBiasFrame = new UserBiasForm(miniGAC, selectedLanguageIndex, selectedProductIndex))
+                {
+                    editBiasFrame.ShowDialog();
+                }
             }
             else
             {

@@ -234,8 +234,7 @@ namespace miniGAC2500_PCT
 
                 toolStripStatusLabelDiagnostics.Text = "A/M info received";
                 // Each version getter overwrites the shared flag with its own outcome.
-                // buttonGetAllVersionInfo_Click reads the flag only after all three getters have
-                // run.
+                // buttonGetAllVersionInfo_Click reads the flag after each of the three getters.
                 hasErrorPreviouslyOccured = false;
             }
             catch (Exception ex)
@@ -331,10 +330,13 @@ namespace miniGAC2500_PCT
 
             // The three handlers run one after another on the UI thread. Each sets its own status
             // text and may show its own error box, and the summary below overwrites the last of
-            // them.
+            // them. Each also overwrites the shared flag, so its outcome is collected after each.
             buttonGetModelInfo_Click(sender, e);
+            bool versionInfoError = hasErrorPreviouslyOccured;
             buttonGetMainCbaInfo_Click(sender, e);
+            versionInfoError |= hasErrorPreviouslyOccured;
             buttonGetCellCbaInfo_Click(sender, e);
+            hasErrorPreviouslyOccured |= versionInfoError;
 
             if (hasErrorPreviouslyOccured)
             {
@@ -698,8 +700,9 @@ namespace miniGAC2500_PCT
                 buttonDiagnosticsProductData_SaveProductData.Enabled = false;
                 Application.DoEvents();
                 
-                // Set current language selection...
-                int languageIndex = comboBoxDiagnosticsProductData_InstalledLanguages.SelectedIndex;
+                // Set current language selection; the entry starts with its language number, as
+                // languages with a negative index are not listed.
+                int languageIndex = int.Parse(comboBoxDiagnosticsProductData_InstalledLanguages.Text.Split(':')[0]);
 
                 // Use product names to validate product is installed
                 for (uint i = 0; i < miniGAC.MaxNumberLanguagesAndProductsSupported.maxProductsPerLang; i++)
@@ -762,11 +765,10 @@ namespace miniGAC2500_PCT
                 Application.DoEvents();
 
                 // Get product file content
-                int languageIndex = comboBoxDiagnosticsProductData_InstalledLanguages.SelectedIndex;
-                // The product entry starts with its slot number, as empty slots are not listed.
+                // Both entries start with their device numbers, as empty slots are not listed. With
+                // no product selected the parse fails and nothing is requested.
+                int languageIndex = int.Parse(comboBoxDiagnosticsProductData_InstalledLanguages.Text.Split(':')[0]);
                 int productIndex = int.Parse(comboBoxDiagnosticsProductData_ProductIndexes.Text.Split(':')[0]);
-                // The indexes are narrowed to byte with an unchecked cast. With no language
-                // selected, SelectedIndex is -1 and the cast passes 255.
                 textBoxDiagnosticsProductData_ProductDataView.Text = miniGAC.GetProductFile((byte)languageIndex, (byte)productIndex);
 
                 // Reset the UI context for a new product...
@@ -811,7 +813,15 @@ namespace miniGAC2500_PCT
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // WriteAllText replaces any existing file with this text.
-                System.IO.File.WriteAllText(dlg.FileName, textBoxDiagnosticsProductData_ProductDataView.Text);
+                try
+                {
+                    System.IO.File.WriteAllText(dlg.FileName, textBoxDiagnosticsProductData_ProductDataView.Text);
+                }
+                catch (Exception ex)
+                {
+                    HandleException(ex);
+                    return;
+                }
             }
                 
             // Update toolstrip...

@@ -67,6 +67,42 @@ namespace miniGAC2500.Tests
         }
 
         [Fact]
+        public void ChosenLanguageIsTheDevicesPastAnUnnamedOne()
+        {
+            TestSupport.Install("Rye", "2017-01-01", 1, 0);
+            string english;
+            using (MiniGAC2500 device = TestSupport.Connect())
+            {
+                english = device.GetLanguageFile(0);
+                device.DeleteLanguageFile(0);
+            }
+            Form form = TestSupport.ConnectedMainWindow();
+            MiniGacDiagnosticsForm diagnostics = new MiniGacDiagnosticsForm(TestSupport.Get<MiniGAC2500>(form, "miniGAC"));
+            try
+            {
+                TestSupport.Click(diagnostics, "tabDiagnosticsProductData_Selected");
+                TestSupport.Get<ComboBox>(diagnostics, "comboBoxDiagnosticsProductData_InstalledLanguages").SelectedIndex = 0;
+                Assert.Equal(new object[] { "0: Rye" }, TestSupport.Get<ComboBox>(diagnostics, "comboBoxDiagnosticsProductData_ProductIndexes").Items.Cast<object>());
+
+                ComboBox products = TestSupport.Get<ComboBox>(form, "comboBoxProductIndexes");
+                TestSupport.Get<ComboBox>(form, "comboBoxInstalledLanguages").SelectedIndex = 0;
+                Assert.Equal("0: Rye", products.Items[0]);
+                products.SelectedIndex = 0;
+                using (TestSupport.AnswerMessageBoxes(DialogResult.Yes))
+                {
+                    TestSupport.Click(form, "buttonDeleteProduct_Click");
+                }
+                Assert.Equal("", TestSupport.Get<MiniGAC2500>(form, "miniGAC").GetProductName(1, 0));
+            }
+            finally
+            {
+                TestSupport.Get<MiniGAC2500>(form, "miniGAC").SendFile(english);
+                diagnostics.Dispose();
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void EditBiasSavesBothValuesIntoTheProductFile()
         {
             TestSupport.Install("Wheat", "2017-05-01", 0, 0);

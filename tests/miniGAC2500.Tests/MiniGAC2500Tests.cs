@@ -26,6 +26,10 @@ namespace miniGAC2500.Tests
                 device.Close();
                 Assert.False(device.IsOpen);
 
+                SimulatedInstrument.Instance.AnswersOutOfStep = true;
+                Assert.Throws<MiniGacComException>(() => device.GetBacklight());
+                SimulatedInstrument.Instance.AnswersOutOfStep = false;
+
                 SimulatedInstrument.Instance.PluggedIn = false;
                 Assert.False(device.IsConnected);
                 Assert.Null(MiniGAC2500.SearchForDevice());
@@ -33,6 +37,7 @@ namespace miniGAC2500.Tests
             }
             finally
             {
+                SimulatedInstrument.Instance.AnswersOutOfStep = false;
                 SimulatedInstrument.Instance.PluggedIn = true;
                 device.Dispose();
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -75,6 +76,27 @@ namespace miniGAC2500.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Answers every message box the program shows with result, until the timer is disposed.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerMessageBoxes(DialogResult result)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        open.DialogResult = result;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>

@@ -856,49 +856,55 @@ namespace COMLIB.MINIGAC2500
         public LoadCellData GetLoadCellData()
         {
             // timeBetweenMessages is set to zero so the status poll below runs without the usual
-            // gap, and is restored before the value is returned.
+            // gap, and is restored on the way out, also when a read fails.
             int previousTime = timeBetweenMessages;
 
             /* Set so it waits no time between messages so that 
              * this procedure can poll the device quickly */
             timeBetweenMessages = 0;
 
-            HidReport report = CreateReport();
-            report.ReportId = (byte)ReportId.COMMAND;
-            report.Data[0] = (byte)Command.ACCESS_LOAD_CELL;
-            report.Data[1] = 0; // Start reading load cell (out/in).
-
-            // Get the out reading
-            HidReport response = SendReportAndGetResponse(report, ReportId.MISC_DATA);
-
-            DateTime endTime = DateTime.Now.AddMilliseconds(TIMEOUT_IPC);
-            // Status is in Data[1]: 2 means still collecting and 4 means failure. There is no
-            // sleep, so it polls as fast as the device answers until TIMEOUT_IPC; at least one
-            // poll always happens.
-            do
+            try
             {
-                if (DateTime.Now > endTime)
-                {
-                    throw new MiniGacComException("Timeout waiting for load cell to return STATUS_DONE");
-                }
-                report = CreateReport();
+                HidReport report = CreateReport();
                 report.ReportId = (byte)ReportId.COMMAND;
                 report.Data[0] = (byte)Command.ACCESS_LOAD_CELL;
-                report.Data[1] = 1; // Get status of load cell reading.
-                response = SendReportAndGetResponse(report, ReportId.MISC_DATA);
-            } while (response.Data[1] == 2); // STATUS_INPROCESS
+                report.Data[1] = 0; // Start reading load cell (out/in).
 
-            if (response.Data[1] == 4) // STATUS_ERROR
-            {
-                throw new MiniGacComException("CMD_ACCESS_LOAD_CELL returned STATUS_ERROR");
+                // Get the out reading
+                HidReport response = SendReportAndGetResponse(report, ReportId.MISC_DATA);
+
+                DateTime endTime = DateTime.Now.AddMilliseconds(TIMEOUT_IPC);
+                // Status is in Data[1]: 2 means still collecting and 4 means failure. There is no
+                // sleep, so it polls as fast as the device answers until TIMEOUT_IPC; at least one
+                // poll always happens.
+                do
+                {
+                    if (DateTime.Now > endTime)
+                    {
+                        throw new MiniGacComException("Timeout waiting for load cell to return STATUS_DONE");
+                    }
+                    report = CreateReport();
+                    report.ReportId = (byte)ReportId.COMMAND;
+                    report.Data[0] = (byte)Command.ACCESS_LOAD_CELL;
+                    report.Data[1] = 1; // Get status of load cell reading.
+                    response = SendReportAndGetResponse(report, ReportId.MISC_DATA);
+                } while (response.Data[1] == 2); // STATUS_INPROCESS
+
+                if (response.Data[1] == 4) // STATUS_ERROR
+                {
+                    throw new MiniGacComException("CMD_ACCESS_LOAD_CELL returned STATUS_ERROR");
+                }
+
+                LoadCellData ret = new LoadCellData();
+                // Both values are big-endian: Out in Data[2..3], In in Data[4..5].
+                ret.LoadCellOut = (UInt16)((response.Data[2] << 8) | response.Data[3]);
+                ret.LoadCellIn = (UInt16)((response.Data[4] << 8) | response.Data[5]);
+                return ret;
             }
-
-            LoadCellData ret = new LoadCellData();
-            // Both values are big-endian: Out in Data[2..3], In in Data[4..5].
-            ret.LoadCellOut = (UInt16)((response.Data[2] << 8) | response.Data[3]);
-            ret.LoadCellIn = (UInt16)((response.Data[4] << 8) | response.Data[5]);
-            timeBetweenMessages = previousTime;
-            return ret;
+            finally
+            {
+                timeBetweenMessages = previousTime;
+            }
         }
 
         public void SetLanguageAndProductIndex(byte lngIndx, byte prdIndx)
@@ -1844,8 +1850,10 @@ namespace COMLIB.MINIGAC2500
             settings.IgnoreComments = true;
             // Comments are dropped by the reader because the loop below casts every child of the
             // root to XmlElement.
-            XmlReader reader = XmlReader.Create(xmlProductFileName, settings);
-            doc.Load(reader);
+            using (XmlReader reader = XmlReader.Create(xmlProductFileName, settings))
+            {
+                doc.Load(reader);
+            }
 
             String appPath = Path.GetDirectoryName(Application.ExecutablePath);
             String tmpFile = appPath + "\\ProductData.txt";
@@ -1889,8 +1897,8 @@ namespace COMLIB.MINIGAC2500
                 ProductFile.data = ProductFile.data + temp;
             }
 
-            temp = temp + "UserMBias=0" + "\r\n";
-            temp = temp + "UserTWBias=0" + "\r\n";
+            ProductFile.data = ProductFile.data + "UserMBias=0" + "\r\n";
+            ProductFile.data = ProductFile.data + "UserTWBias=0" + "\r\n";
             ProductFile.data = ProductFile.data + "<EOF>" + "\r\n";
 
             // The file is sent only when CalibrationType matches MINIGAC2500, ignoring case.
@@ -2269,6 +2277,10 @@ namespace COMLIB.MINIGAC2500
                     {
                         // A report of another type, or a MISC_DATA reply to a different command,
                         // is discarded and the request is sent again.
+                        if (trial >= NUM_RETRIES)
+                        {
+                            throw new Exception(String.Format("USB error reading report: After {0} retries, no matching response.", trial));
+                        }
                         responseReport = null;
                         succeeded = false;
                         responseInvalid = false;
