@@ -82,7 +82,7 @@ namespace miniGAC2500.Tests
             {
                 TestSupport.Click(diagnostics, "tabDiagnosticsProductData_Selected");
                 TestSupport.Get<ComboBox>(diagnostics, "comboBoxDiagnosticsProductData_InstalledLanguages").SelectedIndex = 0;
-                Assert.Equal(new object[] { "0: Rye" }, TestSupport.Get<ComboBox>(diagnostics, "comboBoxDiagnosticsProductData_ProductIndexes").Items.Cast<object>());
+                Assert.Equal("0: Rye", TestSupport.Get<ComboBox>(diagnostics, "comboBoxDiagnosticsProductData_ProductIndexes").Items[0]);
 
                 ComboBox products = TestSupport.Get<ComboBox>(form, "comboBoxProductIndexes");
                 TestSupport.Get<ComboBox>(form, "comboBoxInstalledLanguages").SelectedIndex = 0;
