@@ -1282,11 +1282,20 @@ namespace miniGAC2500_PCT
 
         // Beginning of Product Calibration Transfer section
 
+        /// <summary>
+        /// The device number of the chosen language, or -1 with none chosen. The entry starts
+        /// with its language number, as languages without a description are not listed.
+        /// </summary>
+        private int SelectedLanguageNumber()
+        {
+            return (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
+        }
+
         private void buttonUploadProduct_Click(object sender, EventArgs e)
         {
             try
             {
-                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
+                int selectedLanguageIndex = SelectedLanguageNumber();
                 if ((selectedLanguageIndex >= 0) && (selectedLanguageIndex <= miniGAC.MaxNumberLanguagesAndProductsSupported.maxLanguages))
                 {
                     int selectedProductIndex = comboBoxProductIndexes.SelectedIndex;
@@ -1333,9 +1342,7 @@ namespace miniGAC2500_PCT
                 buttonDeleteProduct.Enabled = false;
                 Application.DoEvents();
 
-                // The entry starts with its language number, as languages without a description
-                // are not listed.
-                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
+                int selectedLanguageIndex = SelectedLanguageNumber();
                 String value;
                 uint maxIndex = 0;
                 bool maxIndexWithValue = false;
@@ -1481,7 +1488,7 @@ namespace miniGAC2500_PCT
         {
             try
             {
-                int selectedLanguageIndex = (comboBoxInstalledLanguages.SelectedIndex < 0) ? -1 : int.Parse(comboBoxInstalledLanguages.Text.Split(':')[0]);
+                int selectedLanguageIndex = SelectedLanguageNumber();
                 int selectedProductIndex = comboBoxProductIndexes.SelectedIndex;
 
                 deleteProduct(selectedLanguageIndex, selectedProductIndex);
