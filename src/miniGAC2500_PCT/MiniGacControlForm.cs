@@ -1464,7 +1464,7 @@ namespace miniGAC2500_PCT
 
         private void buttonSaveProductData_Click(object sender, EventArgs e)
         {
-            int selectedLanguageIndex = comboBoxInstalledLanguages.SelectedIndex;
+            int selectedLanguageIndex = SelectedLanguageNumber();
             int selectedProductIndex = comboBoxProductIndexes.SelectedIndex;
 
             var issueDate = miniGAC.GetProductIssueDate((byte)selectedLanguageIndex, (byte)selectedProductIndex);
