@@ -7,7 +7,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.Xml;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using COMLIB.CHECKSUM;
 
 namespace COMLIB.MINIGAC2500
@@ -1091,14 +1090,13 @@ namespace COMLIB.MINIGAC2500
 
             // Position uses 1024 counts per g: 0x04 0x00 gives 1.0 g and 0xFC 0x00 gives -1.0 g.
             // Control 3 returns this value after the three axes that control 2 also returns.
-            AccelPosXYZ ret = new AccelPosXYZ()
+            return new AccelPosXYZ()
             {
                 X = (Int16)((response.Data[2] << 8) | response.Data[3]),
                 Y = (Int16)((response.Data[4] << 8) | response.Data[5]),
                 Z = (Int16)((response.Data[6] << 8) | response.Data[7]),
                 PosXYZ = ((Int16)((response.Data[8] << 8) | response.Data[9])) / 1024.0, // 12 bit position in +/g
             };
-            return ret;
         }
 
         public void SetAccelerometerEnabled(bool enabled)
@@ -1109,7 +1107,7 @@ namespace COMLIB.MINIGAC2500
             // Controls 0 and 1 switch the accelerometer; 2 and 3 are the reads above.
             report.Data[1] = (enabled ? (byte)0x01 : (byte)0x00); // Turn accelerometer IC on/off
 
-            HidReport response = SendReportAndGetResponse(report, ReportId.MISC_DATA);
+            SendReportAndGetResponse(report, ReportId.MISC_DATA);
         }
 
         public String GetFirmwareInfo(FirmwareInfo info)
@@ -1450,8 +1448,7 @@ namespace COMLIB.MINIGAC2500
             }
 
             // Unlike GetProductName, the whole decoded text is returned with no prefix removed.
-            String retVal = ConvertFileToString(response.Data, 3);
-            return retVal;
+            return ConvertFileToString(response.Data, 3);
         }
 
         public String GetKeyFile()
@@ -1825,8 +1822,7 @@ namespace COMLIB.MINIGAC2500
 
             // This CRC comes low byte first, unlike the big-endian values from GET_ANALOG or
             // ACCESS_LOAD_CELL. Example: Data[1] = 0x34 and Data[2] = 0x12 give 0x1234.
-            UInt16 ret = (UInt16)(response.Data[1] | (response.Data[2] << 8));
-            return ret;
+            return (UInt16)(response.Data[1] | (response.Data[2] << 8));
         }
 
         public IpcFileState GetIpcFileState()
@@ -1837,8 +1833,7 @@ namespace COMLIB.MINIGAC2500
 
             HidReport response = SendReportAndGetResponse(report, ReportId.MISC_DATA, TIMEOUT_IPC);
 
-            IpcFileState ret = (IpcFileState)response.Data[1];
-            return ret;
+            return (IpcFileState)response.Data[1];
         }
 
         public bool sendXmlProductFileToMinigac(string xmlProductFileName, int selectedLanguageIndex, int selectedProductIndex)
@@ -1855,11 +1850,7 @@ namespace COMLIB.MINIGAC2500
                 doc.Load(reader);
             }
 
-            String appPath = Path.GetDirectoryName(Application.ExecutablePath);
-            String tmpFile = appPath + "\\ProductData.txt";
-            String temp = "";
-
-            temp = "P" + "\r\n";
+            String temp = "P" + "\r\n";
             temp = temp + "PrdIdx=" + selectedProductIndex + "\r\n";
             temp = temp + "LngIdx=" + selectedLanguageIndex + "\r\n";
 
