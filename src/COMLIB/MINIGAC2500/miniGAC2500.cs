@@ -58,7 +58,7 @@ namespace COMLIB.MINIGAC2500
         public byte maxLanguages;
     }
     
-    [DebuggerDisplay("prdIndx: {indx}, Name: {name}")]
+    [DebuggerDisplay("prdIndx: {productIndex}, Name: {name}")]
     public struct ProductNode
     {
         public int languageIndex;
@@ -88,7 +88,7 @@ namespace COMLIB.MINIGAC2500
         }
     }
 
-    [DebuggerDisplay("lngIndx: {indx}, Name: {name}, NumProducts: {numProducts}")]
+    [DebuggerDisplay("lngIndx: {languageIndex}, Name: {name}, NumProducts: {numProducts}")]
     public struct LanguageNode
     {
         public int languageIndex;
