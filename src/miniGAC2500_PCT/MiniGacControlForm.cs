@@ -780,7 +780,7 @@ namespace miniGAC2500_PCT
                     RefreshLanguageList();
                 }
 
-                for (int index = 0; index < (int)miniGAC.MaxNumberLanguagesAndProductsSupported.maxLanguages; index++)
+                for (int index = 0; index < miniGAC.MaxNumberLanguagesAndProductsSupported.maxLanguages; index++)
                 {
                     if (doDataReadFromDevice)
                     {
@@ -797,7 +797,7 @@ namespace miniGAC2500_PCT
                         // productIndex is 0 or more. Example: with 10 slots and slots 0, 1 and 4
                         // filled, lastProduct is 4, slots 0 to 4 are listed (2 and 3 as empty) and
                         // slot 5 is added as the free slot.
-                        for (prodIndex = (int)miniGAC.MaxNumberLanguagesAndProductsSupported.maxProductsPerLang; prodIndex > 0; prodIndex--)
+                        for (prodIndex = miniGAC.MaxNumberLanguagesAndProductsSupported.maxProductsPerLang; prodIndex > 0; prodIndex--)
                         {
                             if (miniGAC.ProductList[index, prodIndex - 1].productIndex >= 0)
                             {
