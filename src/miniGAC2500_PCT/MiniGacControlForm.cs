@@ -965,10 +965,9 @@ namespace miniGAC2500_PCT
             const string formTitleStr = "Confirm Product Data Upload";
             // The dash line gets one more dash than the title has characters: the 27-character
             // title gives 28 dashes.
-            int formTitleStrLengthMinusOne = formTitleStr.Length;
             string lineString = "-";
             int index;
-            for (index = 0; index < formTitleStrLengthMinusOne; index++)
+            for (index = 0; index < formTitleStr.Length; index++)
             {
                 lineString += "-";
             }
@@ -1003,10 +1002,9 @@ namespace miniGAC2500_PCT
             string ps = miniGAC.ProductList[selectedLanguageIndex, selectedProductIndex].name;
             const string formTitleStr = "WARNING! Confirm Product DELETION";
             // The 33-character title gives a 34-dash line.
-            int formTitleStrLengthMinusOne = formTitleStr.Length;
             string lineString = "-";
             int index;
-            for (index = 0; index < formTitleStrLengthMinusOne; index++)
+            for (index = 0; index < formTitleStr.Length; index++)
             {
                 lineString += "-";
             }
